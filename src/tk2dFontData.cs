@@ -1,0 +1,26 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Serializable so Unity saves these fields with the object that holds them.
+/// </summary>
+[Serializable]
+public class tk2dFontChar
+{
+	public Vector3 p0;
+	public Vector3 p1;
+	public Vector3 uv0;
+	public Vector3 uv1;
+	public bool flipped;
+	public Vector2[] gradientUv;
+	public float advance;
+	public int channel;
+}
+
+[Serializable]
+public class tk2dFontKerning
+{
+	public int c0;
+	public int c1;
+	public float amount;
+}
