@@ -74,17 +74,9 @@ public class JobTests : SceneTest
 	[Fact]
 	public void CloseAllDialogHidesTheDialogAndEnablesTheButtons()
 	{
-		GameObject blackBg = new GameObject("BlackBg");
-		new GameObject("Reward") { tag = "Aq_Finish" };
-		new GameObject("Claim") { tag = "Aq_Finish" };
-		GameObject button = new GameObject("SpinButton");
-		BoxCollider collider = button.AddComponent<BoxCollider>();
-		collider.enabled = false;
-		new GameObject("UIManager").AddComponent<UIManager>().Buttons = new[] { button };
-		GameObject controller = new GameObject("SpinController");
-		controller.AddComponent<SpinController>();
-		controller.SendMessage("Close_All_Dialog");
-		Assert.False(blackBg.activeSelf);
+		BoxCollider collider = Dialog(true);
+		GameObject.Find("SpinController").SendMessage("Close_All_Dialog");
+		Assert.Null(GameObject.Find("BlackBg"));
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Aq_Finish"));
 		Assert.True(collider.enabled);
 	}

@@ -60,6 +60,21 @@ public abstract class SceneTest
 		return Time.time - start;
 	}
 
+	// The spin scene's dialog: BlackBg, two objects tagged Aq_Finish, the UIManager holding a button
+	// whose collider is off, and the SpinController. Returns the button's collider.
+	protected static BoxCollider Dialog(bool blackBgActive)
+	{
+		new GameObject("BlackBg").SetActive(blackBgActive);
+		new GameObject("Reward") { tag = "Aq_Finish" };
+		new GameObject("Claim") { tag = "Aq_Finish" };
+		GameObject button = new GameObject("SpinButton");
+		BoxCollider collider = button.AddComponent<BoxCollider>();
+		collider.enabled = false;
+		new GameObject("UIManager").AddComponent<UIManager>().Buttons = new[] { button };
+		new GameObject("SpinController").AddComponent<SpinController>();
+		return collider;
+	}
+
 	// The board: a plain piece first, then the highlighted ones at the given x, y pairs; the hidden
 	// overlay Black and the hidden hand at (9, 9). Runs the frames that bring the hand to its start.
 	protected static GameObject PlayHint(int tutorialCounter, float[] highlighted)
