@@ -26,14 +26,14 @@ public class HandIndicator : MonoBehaviour {
             items = GameObject.FindGameObjectsWithTag("Item");
             Debug.Log("Inside Update" + items.Length);
 
-            // Scanning goes on each frame until two qualifying pieces are counted. Every piece
-            // that qualifies in a pass fills the next slot.
-            if (PlayerPrefs.GetInt("counter") < 2) {
+            // Scanning goes on each frame until three qualifying pieces are counted. Every piece
+            // that qualifies in a pass and isn't stored yet fills the next slot.
+            if (PlayerPrefs.GetInt("counter") < 3) {
                 foreach (var item in items) {
                     int sortOrder = item.transform.GetChild(0).transform.GetComponent<Renderer>().sortingOrder;
                     // A sorting order of 2000 or more on the first child's renderer marks a piece
                     // as highlighted.
-                    if (sortOrder >= 2000) {
+                    if (sortOrder >= 2000 && System.Array.IndexOf(hintObjects, item, 0, PlayerPrefs.GetInt("counter")) < 0) {
                         item.name = "Jordan";
                         Debug.Log("Item Position is : " + item.transform.position);
                         hintObjects[PlayerPrefs.GetInt("counter")] = item;
@@ -75,10 +75,10 @@ public class HandIndicator : MonoBehaviour {
                         "time", 1, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
                 } else if (PlayerPrefs.GetString("WhichAxisAreSame") == "3X") {
                     iTween.MoveTo(gameObject, iTween.Hash("x", hintObjects[PlayerPrefs.GetInt("posIndex")].transform.position.x,
-                        "y", hintObjects[PlayerPrefs.GetInt("HintObjectIndex")].transform.position.y,
+                        "y", hintObjects[PlayerPrefs.GetInt("posIndex")].transform.position.y,
                         "time", 1, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
                 } else if (PlayerPrefs.GetString("WhichAxisAreSame") == "3Y") {
-                    // Only this branch moves to the full position of the posIndex piece.
+                    // This branch and 3X move to the full position of the posIndex piece.
                     iTween.MoveTo(gameObject, iTween.Hash("position", hintObjects[PlayerPrefs.GetInt("posIndex")].transform.position,
                         "time", 1, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
                 }

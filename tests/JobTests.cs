@@ -94,6 +94,20 @@ public class JobTests : SceneTest
 		AssertAt(0.5f, 1, hand);
 	}
 
+	// The board may highlight the third piece some frames after the other two.
+	[Fact]
+	public void HintHandWaitsForTheThirdHighlightedPiece()
+	{
+		GameObject hand = PlayHint(0, new float[] { 0, 0, 0, 2 });
+		Assert.False(hand.GetComponent<SpriteRenderer>().enabled);
+		Piece(1, 1, 2000);
+		Frames(3);
+		Assert.Equal("2X", PlayerPrefs.GetString("WhichAxisAreSame"));
+		AssertAt(1, 1, hand);
+		Frames(25);
+		AssertAt(0.5f, 1, hand);
+	}
+
 	[Fact]
 	public void EyeBlinks()
 	{

@@ -12,7 +12,7 @@ public class RuleTests : SceneTest
 	// hand starts, and where it is half a second later, half way to the target that its branch names.
 	// Without an axis the hand stays hidden where it stood, at (9, 9).
 	[Theory]
-	[InlineData(0, new float[] { 0, 5, 0, 3, 0, 4 }, "3X", 0, 5, 0, 5)]
+	[InlineData(0, new float[] { 0, 5, 0, 3, 0, 4 }, "3X", 0, 5, 0, 4)]
 	[InlineData(0, new float[] { 5, 0, 3, 0, 4, 0 }, "3Y", 5, 0, 4, 0)]
 	[InlineData(0, new float[] { 0, 0, 1, 1, 0, 2 }, "2X", 1, 1, 0.5f, 1)]
 	[InlineData(0, new float[] { 1, 1, 0, 0, 0, 2 }, "2X", 1, 1, 0.5f, 1)]

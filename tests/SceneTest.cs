@@ -93,7 +93,7 @@ public abstract class SceneTest
 		return hand;
 	}
 
-	static void Piece(float x, float y, int sortingOrder)
+	protected static void Piece(float x, float y, int sortingOrder)
 	{
 		GameObject piece = new GameObject("Piece") { tag = "Item" };
 		piece.transform.position = new Vector3(x, y, 0);
