@@ -81,7 +81,7 @@ public class SpinWheel : MonoBehaviour
 			float  maxAngle = (360 * randomTime + (itemNumber * anglePerItem));
 			
 			// Example: 2 seconds, item 3 and 45 per item give 720 + 135 = 855 degrees.
-			StartCoroutine(SpinTheWheel( 1 * randomTime, maxAngle));
+			StartCoroutine(SpinTheWheel( randomTime, maxAngle));
 		}
 	}
 	
