@@ -28,7 +28,7 @@ public class HandIndicator : MonoBehaviour {
 
             // Scanning goes on each frame until three qualifying pieces are counted. Every piece
             // that qualifies in a pass and isn't stored yet fills the next slot.
-            if (PlayerPrefs.GetInt("counter") < 3) {
+            if (PlayerPrefs.GetInt("counter") < hintObjects.Length) {
                 foreach (var item in items) {
                     int sortOrder = item.transform.GetChild(0).transform.GetComponent<Renderer>().sortingOrder;
                     // A sorting order of 2000 or more on the first child's renderer marks a piece
